@@ -26,8 +26,8 @@ namespace NorveMex
             if (IsDateTimeUndefined(OldOriginalDateTime)) return;
 
             // Each shift restarts from the old date, so repeated calls never accumulate. Order
-            // matters: months before days means 31 Jan plus 1 month plus 1 day gives 29 Feb 2024,
-            // since AddMonths clamps to month end first.
+            // matters: months before days means 31 Jan plus 1 month plus 1 day gives 1 Mar 2024,
+            // since AddMonths clamps to month end (29 Feb) first.
             NewOriginalDateTime = OldOriginalDateTime;
             NewOriginalDateTime = NewOriginalDateTime.AddYears(years);
             NewOriginalDateTime = NewOriginalDateTime.AddMonths(months);
