@@ -14,8 +14,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				run.Select("photo.jpg");
 				byte[] expected = File.ReadAllBytes(run.PathOf("photo.jpg"));
 				int at = Encoding.ASCII.GetString(expected).IndexOf("2023:07:04 09:05:00", StringComparison.Ordinal);
@@ -44,8 +43,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				run.Select(file);
 				byte[] before = File.ReadAllBytes(run.PathOf(file));
 
@@ -80,8 +78,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				byte[] noDateBefore = File.ReadAllBytes(run.PathOf("nodate.jpg"));
 
 				string[][] rows = null;

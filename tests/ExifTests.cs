@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace NorveMex.Tests
@@ -15,9 +14,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				ProgramRun.Key("LastUsed").SetValue("CheckBoxPNG", 1, RegistryValueKind.DWord);
-				run.Start();
+				run.StartInFolder("PNG");
 				Button editSingle = run.Find<Button>("buttonEditSingleExif");
 				Button maps = run.Find<Button>("buttonShowGeoPositionInGoogleMaps");
 
@@ -44,8 +41,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				run.Select("photo.jpg");
 				Assert.Equal("de", Thread.CurrentThread.CurrentCulture.Name);
 
@@ -97,12 +93,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				foreach (string box in new[] { "PNG", "TIFF", "CR3" })
-				{
-					ProgramRun.Key("LastUsed").SetValue("CheckBox" + box, 1, RegistryValueKind.DWord);
-				}
-				run.Start();
+				run.StartInFolder("PNG", "TIFF", "CR3");
 				run.Select(file);
 				Assert.Equal("Haupt-Tags (IFD0)=", run.ExifRows()[0]);
 				Assert.Contains("Date/Time Original=" + dateTaken, run.ExifRows());
@@ -115,8 +106,7 @@ namespace NorveMex.Tests
 			using (ProgramRun run = new ProgramRun())
 			{
 				File.WriteAllText(run.PathOf("text.jpg"), "no picture");
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				run.Select("photo.jpg");
 				run.Select("text.jpg");
 				Assert.Empty(run.ExifRows());

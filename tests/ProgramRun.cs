@@ -63,6 +63,19 @@ namespace NorveMex.Tests
 			return Window;
 		}
 
+		/// <summary>
+		/// Starts as a user who last chose the test folder and these format boxes beside JPG.
+		/// </summary>
+		public MainWindow StartInFolder(params string[] formatBoxes)
+		{
+			Key("LastUsed").SetValue("Directory", Folder);
+			foreach (string box in formatBoxes)
+			{
+				Key("LastUsed").SetValue("CheckBox" + box, 1, RegistryValueKind.DWord);
+			}
+			return Start();
+		}
+
 		public string PathOf(string name)
 		{
 			return Path.Combine(Folder, name);
@@ -133,6 +146,7 @@ namespace NorveMex.Tests
 				Window.Dispose();
 			}
 			Directory.Delete(Folder, true);
+			Registry.CurrentUser.DeleteSubKeyTree(KeyPath, false);
 			if (dialogFailure != null)
 			{
 				throw dialogFailure;

@@ -81,8 +81,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				Button editAll = run.Find<Button>("buttonEditMultiExif");
 				Assert.True(editAll.Enabled);
 
@@ -102,8 +101,7 @@ namespace NorveMex.Tests
 		{
 			using (ProgramRun run = new ProgramRun())
 			{
-				ProgramRun.Key("LastUsed").SetValue("Directory", run.Folder);
-				run.Start();
+				run.StartInFolder();
 				run.Select("photo.jpg");
 
 				run.ClickMenu("englischToolStripMenuItem");
