@@ -14,7 +14,7 @@ namespace Jaldavik.Image
 			JPG, PNG, TIFF, CR3, ARW, DNG
 		}
 
-		public const string WriteExifDataFunction = "WriteExifData";
+		private const string WriteExifDataFunction = "WriteExifData";
 
 		/// <summary>
 		/// The class is chosen from the file's leading bytes: a JPEG (FF D8) gets the writing
