@@ -213,7 +213,7 @@ namespace NorveMex
 		private void LbFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			string suchmuster = (string)lbFiles.SelectedItem;
-			string currentPicture = Path.Combine(editDirectory.Text, suchmuster);
+			string currentPicture = suchmuster == null ? null : Path.Combine(editDirectory.Text, suchmuster);
 
 			ShowSelectedPicture();
 		}

@@ -33,6 +33,9 @@ namespace NorveMex.Tests
 				Assert.False(maps.Enabled);
 				run.Select("photo.png");
 				Assert.False(editSingle.Enabled);
+
+				run.Find<ListBox>("lbFiles").SelectedIndex = -1;
+				Assert.Empty(run.ExifRows());
 			}
 		}
 
