@@ -46,6 +46,8 @@ namespace NorveMex
 
 		public static ResourceManager rm;
 
+		private Font separatorFont;
+
 		private System.ComponentModel.IContainer components = null;
 		private ListView lvExif;
 		private ColumnHeader columnHeader1;
@@ -584,7 +586,7 @@ namespace NorveMex
 
 		private void AddSeparatorToListView(ListView lv, string Title)
 		{
-			Font font = new Font(lvExif.Font, FontStyle.Bold);
+			Font font = separatorFont ?? (separatorFont = new Font(lvExif.Font, FontStyle.Bold));
 			ListViewItem lvi = new ListViewItem(new string[] { Title });
 			lvi.BackColor = Color.FromArgb(140, 140, 140);
 			lvi.ForeColor = Color.FromArgb(255, 255, 255);
