@@ -214,9 +214,6 @@ namespace NorveMex
 
 		private void LbFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string suchmuster = (string)lbFiles.SelectedItem;
-			string currentPicture = suchmuster == null ? null : Path.Combine(editDirectory.Text, suchmuster);
-
 			ShowSelectedPicture();
 		}
 
@@ -481,16 +478,16 @@ namespace NorveMex
 			}
 
 			string name = (string)lbFiles.SelectedItem;
-			string suchmuster = Path.Combine(editDirectory.Text, name);
-            pictureBox.ImageLocation = suchmuster;
+			string path = Path.Combine(editDirectory.Text, name);
+            pictureBox.ImageLocation = path;
 
 			pictureBox.SizeMode = PictureBoxSizeMode.Zoom;
 
 			// The reader class is chosen from the file itself, and the single-file edit button is
 			// enabled per file according to what that class supports.
-			ImageFile imagefile = ImageFile.CreateClassInstanceDependingOnImageFile (suchmuster);
+			ImageFile imagefile = ImageFile.CreateClassInstanceDependingOnImageFile (path);
 
-			ExifData exifdata = imagefile.ReadExifData(suchmuster);
+			ExifData exifdata = imagefile.ReadExifData(path);
 
             buttonShowGeoPositionInGoogleMaps.Enabled = IsExifGeoPositionAvailable(exifdata);
             FillExifLv(lvExif, exifdata);
@@ -619,8 +616,8 @@ namespace NorveMex
 			if (lbFiles.SelectedItem == null)
 				return;
 
-			string suchmuster = (string)lbFiles.SelectedItem;
-			EditExif editexif = new EditExif (Path.Combine(editDirectory.Text, suchmuster));
+			string name = (string)lbFiles.SelectedItem;
+			EditExif editexif = new EditExif (Path.Combine(editDirectory.Text, name));
 			editexif.ShowDialog();
 
 			ShowSelectedPicture();
