@@ -282,10 +282,10 @@ namespace NorveMex
 
 			ToolStripMenuItem menuitem = (ToolStripMenuItem)sender;
 
-			object Tag = (sender as ToolStripMenuItem).Tag;
-			if (Tag == null) return;
+			object tag = menuitem.Tag;
+			if (tag == null) return;
 
-			string action = Tag.ToString();
+			string action = tag.ToString();
 			PerformAction(action);
 		}
 
