@@ -205,10 +205,10 @@ namespace NorveMex
 			else
 			{
 				WindowState = FormWindowState.Normal;
-				int Height = RegistryRoutines.ReadIntFromRegistry(regKeyMainWindow, "Height", this.Height);
-				int Width = RegistryRoutines.ReadIntFromRegistry(regKeyMainWindow, "Width", this.Width);
-				this.Width = Width;
-				this.Height = Height;
+				int height = RegistryRoutines.ReadIntFromRegistry(regKeyMainWindow, "Height", this.Height);
+				int width = RegistryRoutines.ReadIntFromRegistry(regKeyMainWindow, "Width", this.Width);
+				this.Width = width;
+				this.Height = height;
 			}
 		}
 
@@ -596,7 +596,7 @@ namespace NorveMex
 		/// build-configuration and Application folders are cut off. The file name ends in 049 for
 		/// German and 044 for every other language, for example manual-049.pdf.
 		/// </summary>
-		private void ShowDocPDF(string Name)
+		private void ShowDocPDF(string name)
 		{
 			string pathdoc = Assembly.GetExecutingAssembly().Location;
 			pathdoc = Path.GetDirectoryName(pathdoc);		// Output Directory
@@ -608,7 +608,7 @@ namespace NorveMex
 
 			string lang = RegistryRoutines.ReadStringFromRegistry(regKeyConfig, "AppLanguage", "de") == "de" ? "049" : "044";
 
-			Process.Start(string.Format("{0}\\{1}-{2}.pdf", pathdoc, Name, lang));
+			Process.Start(string.Format("{0}\\{1}-{2}.pdf", pathdoc, name, lang));
 		}
 
 		private void EditSingleEXIF()
