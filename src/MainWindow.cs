@@ -330,8 +330,8 @@ namespace NorveMex
 			RegistryRoutines.WriteStringToRegistry(regKeyConfig, "AppLanguage", language);
 
 			CultureInfo cultureInfo = CultureInfo.GetCultureInfo(language);
-			System.Threading.Thread.CurrentThread.CurrentCulture = cultureInfo;
-			System.Threading.Thread.CurrentThread.CurrentUICulture = cultureInfo;
+			Thread.CurrentThread.CurrentCulture = cultureInfo;
+			Thread.CurrentThread.CurrentUICulture = cultureInfo;
             this.Culture = cultureInfo;
 
             // rm must exist before ShowSelectedPicture, since the EXIF list separators take their
@@ -399,9 +399,9 @@ namespace NorveMex
 		/// <summary>
 		/// Must stay in step with SelectedImageWildcards: each checked box adds one ImageFile.Type.
 		/// </summary>
-		private List<Jaldavik.Image.ImageFile.Type> SelectedImageTypes()
+		private List<ImageFile.Type> SelectedImageTypes()
 		{
-			List<Jaldavik.Image.ImageFile.Type> list = new List<Jaldavik.Image.ImageFile.Type>();
+			List<ImageFile.Type> list = new List<ImageFile.Type>();
 
 			if (cbJPG.Checked)
 			{
@@ -514,11 +514,11 @@ namespace NorveMex
 
 			string link = exifdata.GetGeoCoordinate().GetGoogleMapsLink();
 
-			System.Console.WriteLine(link);
+			Console.WriteLine(link);
 
 			if (string.IsNullOrWhiteSpace(link)) return;
 
-			System.Diagnostics.Process.Start(link);
+			Process.Start(link);
 		}
 
 		/// <summary>
